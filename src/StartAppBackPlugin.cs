@@ -1,0 +1,46 @@
+/*
+ * Loads a StartApp ad on start. When the back key is released, StartApp gets to handle it first,
+ * and the app quits only when onBackPressed returns false.
+ */
+using UnityEngine;
+
+
+ 
+
+public class StartAppBackPlugin : MonoBehaviour
+{
+    // Use this for initialization
+
+    void Start()
+    {
+
+        StartApp.StartAppWrapper.loadAd();
+    }
+
+    // Update is called once per frame
+
+    void Update()
+    {
+
+        if (Input.GetKeyUp(KeyCode.Escape))
+        {
+
+            if (!StartApp.StartAppWrapper.onBackPressed(this.gameObject.name))
+
+            {
+
+                exit();
+
+            }
+
+
+
+        }
+    }
+
+    void exit()
+    {
+        Application.Quit();
+
+    }
+}
