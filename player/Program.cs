@@ -65,7 +65,7 @@ public static class Player
 
     static void Show()
     {
-        Console.WriteLine(SceneManager.GetActiveScene().name);
+        Console.WriteLine("== " + SceneManager.GetActiveScene().name + " ==");
         foreach (var o in Engine.Objects.Where(o => o.activeInHierarchy))
         {
             var parts = new List<string>();

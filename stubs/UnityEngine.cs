@@ -38,7 +38,6 @@ namespace UnityEngine
         {
             var component = (Component)Activator.CreateInstance(type);
             component.gameObject = this;
-            component.name = name;
             components.Add(component);
             return component;
         }
@@ -66,9 +65,6 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject;
-
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
     }
 
     public class Behaviour : Component
@@ -308,9 +304,9 @@ namespace UnityEngine
         {
             if (methodName == "setAction") action = (string)args[0];
             if (methodName == "setType") type = (string)args[0];
-            if (methodName == "putExtra") extras.Add(args[0] + "=" + args[1]);
+            if (methodName == "putExtra") extras.Add(args[0] + "=\"" + args[1] + "\"");
             if (methodName == "startActivity" && args[0] is AndroidJavaObject intent)
-                Console.WriteLine("Intent: " + intent.action + " " + intent.type + " " + string.Join(" ", intent.extras));
+                Console.WriteLine("Intent: " + intent.action + ", type " + intent.type + ", " + string.Join(", ", intent.extras));
         }
     }
 
