@@ -109,8 +109,9 @@ public static class Scenes
         var music = Audio("Music");
         music.AddComponent<PlayAudio>().Addmusic = music;
         var toggle = new GameObject("MusicToggle");
+        var icon = toggle.AddComponent<Image>();
         var addMusic = Clickable<AddMusic>(toggle, s => s.ToggleMusic);
-        addMusic.imageMusic = toggle.AddComponent<Image>();
+        addMusic.imageMusic = icon;
         addMusic.Addmusic = music;
         var click = Audio("Click");
         var play = new GameObject("Play");

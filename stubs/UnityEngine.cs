@@ -96,7 +96,7 @@ namespace UnityEngine
         }
 
         /// <summary>The game clock, in milliseconds.</summary>
-        public static long Now { get; private set; }
+        internal static long Now;
         public static readonly List<GameObject> Objects = new List<GameObject>();
         public static Action<string> SceneBuilder;
         public static KeyCode? KeyReleased;
