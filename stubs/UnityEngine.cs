@@ -14,7 +14,7 @@ namespace UnityEngine
     {
         public string name;
 
-        public static void DontDestroyOnLoad(Object target) => Engine.Kept.Add(target as GameObject ?? ((Component)target).gameObject);
+        public static void DontDestroyOnLoad(Object target) => Engine.Kept.Add((GameObject)target);
     }
 
     public class GameObject : Object
