@@ -158,7 +158,7 @@ public class JobTests
     {
         string output = Run("click MoreApps;click Rate;click Share;click Quit;show");
         Assert.Contains("OpenURL: market://search?q=pub:just+fun\nOpenURL: market://details?id=", output);
-        Assert.Contains("Intent: android.intent.action.SEND, type image/jpeg, android.intent.extra.TEXT=\"Test your memory with this game\", android.intent.extra.SUBJECT=\"\"", output);
+        Assert.Contains("Intent: android.intent.action.SEND, type text/plain, android.intent.extra.TEXT=\"Test your memory with this game\", android.intent.extra.SUBJECT=\"\"", output);
         Assert.Contains("Application.Quit", output);
         Assert.Empty(Shows(output));
     }

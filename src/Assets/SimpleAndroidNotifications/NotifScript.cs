@@ -1,7 +1,7 @@
 /*
  * Schedules a reminder notification for 24 hours later each time the app is paused or quit, using
- * the Simple Android Notifications plugin. Every call builds a fresh NotificationParams with a
- * random id, so repeated pauses queue separate reminders rather than replacing one.
+ * the Simple Android Notifications plugin. Every call builds a fresh NotificationParams with the
+ * same id, so a repeated pause replaces the pending reminder rather than queueing another.
  */
 using UnityEngine;
 
@@ -68,7 +68,7 @@ namespace Assets.SimpleAndroidNotifications
 
             {
 
-                Id = UnityEngine.Random.Range(0, int.MaxValue), // Random id of the notification; reusing an id overwrites the old notification
+                Id = 1, // Fixed id of the notification; reusing an id overwrites the old notification
 
                 Delay = delay,     // Time after which the notification pops
 

@@ -19,7 +19,7 @@ namespace Assets.SimpleAndroidNotifications
     public class NotificationParams
     {
         /// <summary>
-        /// NotifScript picks this at random, so each notification gets its own id.
+        /// NotifScript keeps this fixed, so a new notification replaces the pending one.
         /// </summary>
         public int Id; // The ID of the notification
 
