@@ -149,7 +149,7 @@ public class GenerateNumbers : MonoBehaviour
         {
             // Builds a string from the clicked object names. CompareNumbers assumes each name is
             // seven characters, like "Button1", with the digit at offset 6.
-            str = str + string.Empty + EventSystem.current.currentSelectedGameObject.name;
+            str = str + EventSystem.current.currentSelectedGameObject.name;
         }
         if (count == 3)
         {

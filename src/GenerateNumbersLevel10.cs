@@ -296,7 +296,7 @@ public class GenerateNumbersLevel10 : MonoBehaviour
         count = count + 1;
         if (count <= 12)
         {
-            str = str + string.Empty + EventSystem.current.currentSelectedGameObject.name;
+            str = str + EventSystem.current.currentSelectedGameObject.name;
         }
         if (count == 12)
         {

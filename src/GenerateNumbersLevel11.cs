@@ -293,7 +293,7 @@ public class GenerateNumbersLevel11 : MonoBehaviour
         {
             
             //buttons pressed is stored in order in string "str"
-            str = str + string.Empty + UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject.name ;
+            str = str + UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject.name ;
         }
         if (count == 13)
         {

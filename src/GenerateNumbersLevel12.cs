@@ -321,7 +321,7 @@ public class GenerateNumbersLevel12 : MonoBehaviour {
 		count++;
 		if(count<=14)
 		{		
-			str=str+string.Empty+EventSystem.current.currentSelectedGameObject.name;	
+			str=str+EventSystem.current.currentSelectedGameObject.name;	
 		}	
 
 		if(count==14)

@@ -354,7 +354,7 @@ public class GenerateNumbersLevel13 : MonoBehaviour {
             // The name comes from the currently selected UI object, which is the button that
             // raised the click. With buttons named Button01 to Button15, str grows by eight
             // characters per click and reaches 120 after fifteen clicks.
-            str = str + string.Empty + EventSystem.current.currentSelectedGameObject.name;
+            str = str + EventSystem.current.currentSelectedGameObject.name;
 
         }
         if (count == 15) {

@@ -151,7 +151,7 @@ public class GenerateNumbersLevel2 : MonoBehaviour
             // The parsing below assumes every card object is named "Button" plus one digit, which
             // is 7 characters. Four clicks then give a 28-character string, such as
             // "Button2Button1Button4Button3".
-            str = str + string.Empty + EventSystem.current.currentSelectedGameObject.name;
+            str = str + EventSystem.current.currentSelectedGameObject.name;
 
         }
         if (count == 4)

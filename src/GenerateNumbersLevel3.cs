@@ -166,7 +166,7 @@ public class GenerateNumbersLevel3 : MonoBehaviour
         {
             // Card objects must be named "Button" plus one digit, which is 7 characters. Five
             // clicks then make a 35-character string.
-            str = str + string.Empty + EventSystem.current.currentSelectedGameObject.name;
+            str = str + EventSystem.current.currentSelectedGameObject.name;
 
         }
         if (count == 5)

@@ -178,7 +178,7 @@ public class GenerateNumbersLevel4 : MonoBehaviour
         {
             // Each card object name must be "Button" plus one digit, which is 7 characters. Six
             // clicks then give a 42-character string.
-            str = str + string.Empty + EventSystem.current.currentSelectedGameObject.name;
+            str = str + EventSystem.current.currentSelectedGameObject.name;
 
         }
         if (count == 6)

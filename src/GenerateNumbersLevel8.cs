@@ -259,7 +259,7 @@ public class GenerateNumbersLevel8 : MonoBehaviour
         count = count + 1;
         if (count <= 10)
         {
-            str = str + string.Empty + EventSystem.current.currentSelectedGameObject.name;
+            str = str + EventSystem.current.currentSelectedGameObject.name;
         }
         if (count == 10)
         {

@@ -467,7 +467,7 @@ public class GenerateNumbersLevel9 : MonoBehaviour {
         if (count <= 11)
 
         {
-            str = str + string.Empty + EventSystem.current.currentSelectedGameObject.name;
+            str = str + EventSystem.current.currentSelectedGameObject.name;
       
 
 
