@@ -19,9 +19,6 @@ public class AddMusic : MonoBehaviour
     void Start()
     {
        
-        Scene currentscene = SceneManager.GetActiveScene();
-        string name=currentscene.name;
-
         // A saved "Audio" value wins over the static one; with no key yet, the static value (0 at
         // first launch) means music on.
         if (PlayerPrefs.HasKey("Audio"))
