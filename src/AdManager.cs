@@ -7,10 +7,6 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class AdManager : MonoBehaviour
 {
-    public AdManager()
-    {
-    }
-
     public static AdManager Instance { get; set; }
 
 
