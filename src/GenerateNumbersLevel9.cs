@@ -623,7 +623,7 @@ public class GenerateNumbersLevel9 : MonoBehaviour {
             message.text = "Game Over";
 
                    PlayerPrefs.DeleteKey("Level");
-        PlayerPrefs.SetInt("Level", (8));
+        PlayerPrefs.SetInt("Level", 8);
         StartCoroutine(GameOverRestart());
        
 
