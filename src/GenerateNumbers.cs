@@ -44,7 +44,7 @@ public class GenerateNumbers : MonoBehaviour
         img2.enabled = false;
         img3.enabled = false;
         GMS = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
-        StartCoroutine(Example());
+        StartCoroutine(DealRound());
         timer.gameObject.SetActive(true);
 
         // A saved "Restart1" value replaces the turn count once and is then deleted, so it applies
@@ -65,7 +65,7 @@ public class GenerateNumbers : MonoBehaviour
         
 
     }
-    IEnumerator Example()
+    IEnumerator DealRound()
     {
         if (GMS.countDownDone == false)
         {

@@ -150,7 +150,7 @@ public class GenerateNumbersLevel10 : MonoBehaviour
         img11.enabled = false;
         img12.enabled = false;
         GMS = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
-        StartCoroutine(Example());
+        StartCoroutine(DealRound());
         timer.gameObject.SetActive(true);
         chances.text = "Turns Left: " + noofchances;
     }
@@ -160,7 +160,7 @@ public class GenerateNumbersLevel10 : MonoBehaviour
     /// only while GMS.countDownDone is false; otherwise the tiles stay hidden and the level never
     /// starts.
     /// </summary>
-    IEnumerator Example()
+    IEnumerator DealRound()
     {
         if (!GMS.countDownDone)
         {

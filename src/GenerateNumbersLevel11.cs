@@ -128,13 +128,13 @@ public class GenerateNumbersLevel11 : MonoBehaviour
 
         //GMS for Game manager script class
         GMS = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
-        StartCoroutine(Example());
+        StartCoroutine(DealRound());
         timer.gameObject.SetActive(true);
 
         //to display chances remaining
         chances.text = "Turns Left: " + noofchances.ToString();
     }
-    IEnumerator Example()
+    IEnumerator DealRound()
     {
         // When countDownDone is already true, nothing is generated and the buttons stay hidden.
         if (GMS.countDownDone == false)

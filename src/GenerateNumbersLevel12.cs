@@ -163,12 +163,12 @@ public class GenerateNumbersLevel12 : MonoBehaviour {
         img13.enabled = false;
         img14.enabled = false;
         GMS = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
-        StartCoroutine(Example());
+        StartCoroutine(DealRound());
         timer.gameObject.SetActive(true);
         chances.text = "Turns Left: " + noofchances.ToString();
     }
 
-    IEnumerator Example()
+    IEnumerator DealRound()
     {
 		// Every reveal step is inside this check. If the countdown is already marked done, the
 		// tiles stay hidden and non-interactable for the whole scene.

@@ -181,7 +181,7 @@ public class GenerateNumbersLevel13 : MonoBehaviour {
         // This assumes a GameObject named GameManager carrying GameManagerScript. Without it, Find
         // returns null and the next access throws.
         GMS = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
-        StartCoroutine(Example());
+        StartCoroutine(DealRound());
         timer.gameObject.SetActive(true);
         chances.text = "Turns Left: " + noofchances;
 
@@ -191,7 +191,7 @@ public class GenerateNumbersLevel13 : MonoBehaviour {
     /// The tiles are shown and the numbers rolled only while GMS.countDownDone is false. When it is
     /// true, the buttons stay inactive, as set in Start.
     /// </summary>
-    IEnumerator Example() {
+    IEnumerator DealRound() {
         if(!GMS.countDownDone) {
             yield return new WaitForSeconds(4);
             // Random.Range with int arguments excludes the upper bound, so each roll falls in a

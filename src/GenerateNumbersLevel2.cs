@@ -76,7 +76,7 @@ public class GenerateNumbersLevel2 : MonoBehaviour
         // Requires an object named "GameManager" in the scene that carries a GameManagerScript.
         // Otherwise Start throws here.
         GMS = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
-        StartCoroutine(Example());
+        StartCoroutine(DealRound());
         timer.gameObject.SetActive(true);
         chances.text = "Turns Left: " + noofchances;
     }
@@ -86,7 +86,7 @@ public class GenerateNumbersLevel2 : MonoBehaviour
    /// Hides nothing and shows nothing if the manager reports its countdown as done. Otherwise it
    /// waits, shows the numbers for 2 seconds, then turns the cards face down and unlocks them.
    /// </summary>
-   IEnumerator Example()
+   IEnumerator DealRound()
    {
         if (!GMS.countDownDone)
         {

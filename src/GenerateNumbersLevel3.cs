@@ -86,13 +86,13 @@ public class GenerateNumbersLevel3 : MonoBehaviour
         // Start throws here if no object named "GameManager" with a GameManagerScript exists in
         // the scene.
         GMS = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
-        StartCoroutine(Example());
+        StartCoroutine(DealRound());
         timer.gameObject.SetActive(true);
         chances.text = "Turns Left: " + noofchances;
     }
 
 
-    IEnumerator Example()
+    IEnumerator DealRound()
     {
         // Runs the show-and-hide sequence only while the manager's countdown is not done.
         // Otherwise the cards stay inactive and cannot be clicked.

@@ -131,7 +131,7 @@ public class GenerateNumbersLevel8 : MonoBehaviour
         img9.enabled = false;
         img10.enabled = false;
         GMS = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
-        StartCoroutine(Example());
+        StartCoroutine(DealRound());
         timer.gameObject.SetActive(true);
         chances.text = "Turns Left: " + noofchances;
     }
@@ -141,7 +141,7 @@ public class GenerateNumbersLevel8 : MonoBehaviour
     /// only while GMS.countDownDone is false; otherwise the tiles stay hidden and the level never
     /// starts.
     /// </summary>
-    IEnumerator Example()
+    IEnumerator DealRound()
     {
         if (!GMS.countDownDone)
         {

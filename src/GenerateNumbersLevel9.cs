@@ -24,7 +24,7 @@ using UnityEngine.EventSystems;
 public class GenerateNumbersLevel9 : MonoBehaviour {
 
     /// <summary>
-    /// Found by name in Start; its countDownDone flag decides whether Example deals the round at
+    /// Found by name in Start; its countDownDone flag decides whether DealRound deals the round at
     /// all.
     /// </summary>
     private GameManagerScript GMS;
@@ -205,7 +205,7 @@ public class GenerateNumbersLevel9 : MonoBehaviour {
 
            
         }
-                    // All tiles and the next-level button start hidden; Example shows the tiles
+                    // All tiles and the next-level button start hidden; DealRound shows the tiles
                     // once the numbers are ready.
                     but1.gameObject.SetActive(false);
 
@@ -255,9 +255,9 @@ public class GenerateNumbersLevel9 : MonoBehaviour {
 
         GMS = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
 
-        // The timer stays visible while Example waits and is hidden once the tiles become
+        // The timer stays visible while DealRound waits and is hidden once the tiles become
         // clickable.
-        StartCoroutine(Example());
+        StartCoroutine(DealRound());
         
 			timer.gameObject.SetActive(true);
 
@@ -271,7 +271,7 @@ public class GenerateNumbersLevel9 : MonoBehaviour {
     /// skipped and the tiles stay hidden. The tiles are shown non-interactable during the
     /// two-second memorise window so that nothing can be picked early.
     /// </summary>
-    IEnumerator Example()
+    IEnumerator DealRound()
     {
 
         if (GMS.countDownDone == false)

@@ -1,5 +1,5 @@
 /*
- * Sets the GameManager's countDownDone flag, which GenerateNumbersLevel9's Example checks before
+ * Sets the GameManager's countDownDone flag, which every level's DealRound checks before
  * it deals a round.
  */
 using UnityEngine;
