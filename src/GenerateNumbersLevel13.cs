@@ -486,7 +486,7 @@ public class GenerateNumbersLevel13 : MonoBehaviour {
         }
         else if (msg == "You have completed successfully") {
             correctClick.GetComponent<AudioSource>().Play();
-            StartCoroutine(LoadLevel11());
+            StartCoroutine(LoadSummary());
         }
         else {
             // On game over the Level key is reset to 12 before the Summary scene loads. A
@@ -608,7 +608,7 @@ public class GenerateNumbersLevel13 : MonoBehaviour {
     /// Success records Level 13 and moves to the Summary scene after a one-second pause for the
     /// success sound.
     /// </summary>
-    IEnumerator LoadLevel11() {
+    IEnumerator LoadSummary() {
         yield return new WaitForSeconds(1);
         PlayerPrefs.DeleteKey("Level");
         PlayerPrefs.SetInt("Level", 13);
