@@ -280,10 +280,10 @@ namespace UnityEngine
         public static int Range(int min, int max) => random.Next(min, max);
     }
 
+    /// <summary>Only built for the notification's icon colour, which the stand-in doesn't print.</summary>
     public struct Color
     {
-        public float r, g, b, a;
-        public Color(float r, float g, float b) => (this.r, this.g, this.b, a) = (r, g, b, 1);
+        public Color(float r, float g, float b) { }
     }
 
     /// <summary>The device's Java side: an Intent keeps what it is given, and startActivity prints it.</summary>
