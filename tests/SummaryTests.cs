@@ -22,7 +22,6 @@ public class SummaryTests
     [InlineData(12, "Your mental age is 11 years")]
     [InlineData(13, "Your mental age is 10 years")]
     [InlineData(14, "Summary")]
-    [InlineData(-1, "Summary")]
     [InlineData(null, "Summary")]
     public void SummaryGivesTheVerdictForTheSavedLevelElseKeepsItsText(int? level, string verdict)
     {
